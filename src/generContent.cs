@@ -20,8 +20,6 @@ public class generContent : MonoBehaviour
 	
 	void FixedUpdate () 
 	{
-		// Kol_bush keeps the loop going but nothing ever lowers it, so a positive Kol_bush leaves
-		// it running.
 		if (Kol_grass > 0 || Kol_tree > 0 || Kol_bush > 0)
 		{
 			timer -= Time.deltaTime;
@@ -56,6 +54,14 @@ public class generContent : MonoBehaviour
 							Quaternion rotGrass = grass[0].transform.rotation;  
 							Instantiate (grass[0], hit.point, rotGrass);
 							Kol_grass--;
+						}
+						
+						//bush
+						if (Kol_bush > 0)
+						{
+							Quaternion rotBush = bush[0].transform.rotation;  
+							Instantiate (bush[0], hit.point, rotBush);
+							Kol_bush--;
 						}
 					}
 				}
