@@ -43,9 +43,9 @@ public class race : host
 		Assert.NotNull (drawn ("10m"));
 		Assert.True (obj ("strelka").renderer.material.color.r < 0.2f);
 		move ("bot_1", 0, 1, 50);
-		Assert.Single (Engine.drawn, d => d.text == "1/5" && d.style.name == "text" && d.rect.y < Screen.height / 2);
+		Assert.Single (Engine.drawn, d => d.text == "1/5" && d.rect.x == Screen.width / 2 - 25 && d.rect.height == 30);
 		move ("camera", 0, 5, 300);
-		Assert.Single (Engine.drawn, d => d.text == "1/5");
+		Assert.DoesNotContain (Engine.drawn, d => d.rect.height == 30);
 		drive ("car_0", 2, 5);
 		Assert.True (contPoint.finish);
 		Assert.Equal (1, PlayerPrefs.GetInt ("openTrackGate_2"));

@@ -102,7 +102,7 @@ namespace UnityEngine
 
 		public Rect (float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
 
-		public bool Contains (float px, float py) { return px >= x && px < x + width && py >= y && py < y + height; }
+		internal bool Contains (float px, float py) { return px >= x && px < x + width && py >= y && py < y + height; }
 
 		public override string ToString () { return string.Format (System.Globalization.CultureInfo.InvariantCulture, "({0:0}, {1:0}, {2:0}, {3:0})", x, y, width, height); }
 	}
