@@ -102,8 +102,8 @@ namespace UnityEngine
 		{
 			List<BoxCollider> all = new List<BoxCollider> ();
 			foreach (GameObject o in objects)
-				if (o.activeSelf && o.GetComponent<BoxCollider> () != null)
-					all.Add (o.GetComponent<BoxCollider> ());
+				if (o.activeSelf && o.GetComponent<BoxCollider> () is BoxCollider box)
+					all.Add (box);
 			return all;
 		}
 

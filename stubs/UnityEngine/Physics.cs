@@ -19,8 +19,9 @@ namespace UnityEngine
 
 		internal bool Overlaps (BoxCollider other)
 		{
+			float[] lo = min, hi = max, otherLo = other.min, otherHi = other.max;
 			for (int i = 0; i < 3; i++)
-				if (min[i] > other.max[i] || max[i] < other.min[i])
+				if (lo[i] > otherHi[i] || hi[i] < otherLo[i])
 					return false;
 			return true;
 		}
