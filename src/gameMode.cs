@@ -200,9 +200,7 @@ public class gameMode : MonoBehaviour
 				click.Play ();
 				modeGame = 1;
 				PlayerPrefs.SetInt ("modeGame", modeGame);
-				// Both track 3 modes use levelDif 5, so the flag race gets no step up over the
-				// gate race here.
-				levelDif = 5;
+				levelDif = 6;
 				PlayerPrefs.SetInt ("levelDif", levelDif);
 				Application.LoadLevel ("track_3");
 				AdmobAd.Instance().DestroyBannerAd ();
@@ -215,7 +213,7 @@ public class gameMode : MonoBehaviour
 				click.Play ();
 				modeGame = 0;
 				PlayerPrefs.SetInt ("modeGame", modeGame);
-				levelDif = 6;
+				levelDif = 7;
 				PlayerPrefs.SetInt ("levelDif", levelDif);
 				Application.LoadLevel ("track_4");
 				AdmobAd.Instance().DestroyBannerAd ();
@@ -228,7 +226,7 @@ public class gameMode : MonoBehaviour
 				click.Play ();
 				modeGame = 1;
 				PlayerPrefs.SetInt ("modeGame", modeGame);
-				levelDif = 7;
+				levelDif = 8;
 				PlayerPrefs.SetInt ("levelDif", levelDif);
 				Application.LoadLevel ("track_4");
 				AdmobAd.Instance().DestroyBannerAd ();

@@ -9,8 +9,7 @@ using System;
 public class upgrades : MonoBehaviour {
 	
 	/// <summary>
-	/// Taken once when the component is created, so the hourly ad check compares against this hour,
-	/// not the live clock.
+	/// The clock, read again every frame, that the hourly ad check compares against.
 	/// </summary>
 	DateTime time = DateTime.Now;
 	int money;
@@ -146,6 +145,7 @@ public class upgrades : MonoBehaviour {
 		advertising = PlayerPrefs.GetInt("advertising");
 		adverB = PlayerPrefs.GetInt("adverB");
 		adverTime = PlayerPrefs.GetInt("adverTime");
+		time = DateTime.Now;
 		
 		if(rating == 0){
 			rating = PlayerPrefs.GetInt("rating");
@@ -338,6 +338,7 @@ public class upgrades : MonoBehaviour {
 				PlayerPrefs.SetInt("money",money);//начисление игровой денги
 				freeBuyB = false;
 				rek = false;
+				tim = 4;
 			}
 		}
 		

@@ -33,7 +33,7 @@ public class mode : host
 		click ("track_4_gate");
 		Assert.Equal ("track_4", Application.loadedLevelName);
 		Assert.Equal (0, PlayerPrefs.GetInt ("modeGame"));
-		Assert.Equal (6, PlayerPrefs.GetInt ("levelDif"));
+		Assert.Equal (7, PlayerPrefs.GetInt ("levelDif"));
 		load ("gameMode");
 		click ("career");
 		click ("track_1_flag");
