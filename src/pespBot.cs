@@ -52,7 +52,7 @@ void OnTriggerEnter(Collider col){
 	}
 	}
 void OnGUI() {
-    Vector3 screenPos = Camera.main.WorldToScreenPoint(transform.position);;
+    Vector3 screenPos = Camera.main.WorldToScreenPoint(transform.position);
     if(idCar == 1)
     {
       // Positive z in camera space means the car is in front of the camera; otherwise the label
