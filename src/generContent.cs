@@ -31,7 +31,6 @@ public class generContent : MonoBehaviour
 				maxZ = Random.Range (10, 990);
 				 
 				var Tpos = new Vector3 (transform.position.x + maxX, transform.position.y, transform.position.z + maxZ);
-				Ray r = new Ray (Tpos, transform.forward);
 				hits = Physics.RaycastAll (Tpos, transform.forward, 1000);
 				for(int i=0;i<hits.Length;i++) 
 				{

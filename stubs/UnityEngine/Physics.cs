@@ -33,13 +33,6 @@ namespace UnityEngine
 		public float drag;
 	}
 
-	public struct Ray
-	{
-		public Vector3 origin, direction;
-
-		public Ray (Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction; }
-	}
-
 	public struct RaycastHit
 	{
 		public Vector3 point;
